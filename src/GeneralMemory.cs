@@ -4,8 +4,8 @@ using System.Collections.Generic;
 namespace Exploitation
 {
     /// <summary>
-    /// Keeps events in one flat list; the per-position dictionary of the base class stays empty, so
-    /// its queries see no visits.
+    /// Keeps events in one flat list as well as in the per-position dictionary of the base class,
+    /// which its queries read.
     /// </summary>
     class GeneralMemory : Memory
     {
@@ -18,13 +18,16 @@ namespace Exploitation
         public override void StoreEvent(MemoryStruct memoryElement)
         {
             this.memory.Add(memoryElement);
+            base.StoreEvent(memoryElement);
         }
 
         /// <summary>
-        /// Left empty, so a reset keeps both the stored events and the old resources.
+        /// Forgets all stored events and takes the new resources.
         /// </summary>
         public override void ResetMemoryContent(Ressource[] ressources)
         {
+            this.memory.Clear();
+            base.ResetMemoryContent(ressources);
         }
     }
 }

@@ -37,8 +37,7 @@ namespace Exploitation
            
             // Transposes the arrays: row i takes element i from each array in turn, and stops at
             // the first null or too-short array. The number of rows follows the first array, and
-            // they are added to series by row number, so more rows than arrays would need series
-            // that do not exist.
+            // each row's value j goes to the series of array j.
             if (dataPoints != null && dataPoints[0] != null)
            {
                for (var i = 0; i < dataPoints[0].Length; i++)
@@ -52,14 +51,12 @@ namespace Exploitation
                }
            }
 
-            int index = 0;
             foreach (int[] val in cleanedDataPoints)
             {
                 for (int j = 0; j < val.Length; j++)
                 {
-                    chart.Series["Series" + index].Points.AddY(val[j]);
+                    chart.Series["Series" + j].Points.AddY(val[j]);
                 }
-                index++;
             }
 
 
