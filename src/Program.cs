@@ -27,6 +27,7 @@ namespace Exploitation
             Flower[] flowers = ReadFlowers(args[0]);
             Agent[] bats = new BatManager(int.Parse(args[2])).CreateNewGeneration(flowers);
             int[][] counts = Simulate(flowers, bats, int.Parse(args[1]));
+            new LandscapeView(flowers, bats).Show();
             Application.Run(new Statistics(counts));
         }
 

@@ -30,6 +30,34 @@ namespace SlimDX.Direct3D9
         None = 0
     }
 
+    public enum DeviceType
+    {
+        Hardware = 1
+    }
+
+    [Flags]
+    public enum CreateFlags
+    {
+        SoftwareVertexProcessing = 0x20
+    }
+
+    [Flags]
+    public enum ClearFlags
+    {
+        Target = 1
+    }
+
+    public enum TransformState
+    {
+        View = 2,
+        Projection = 3
+    }
+
+    public enum RenderState
+    {
+        Lighting = 137
+    }
+
     public enum PrimitiveType
     {
         TriangleList = 4
@@ -84,14 +112,30 @@ namespace SlimDX.Direct3D9
         }
     }
 
+    public class Direct3D : IDisposable
+    {
+        public void Dispose()
+        {
+        }
+    }
+
+    public class PresentParameters
+    {
+        public bool Windowed { get; set; }
+    }
+
     /// <summary>
     /// Keeps the stream source, indices and vertex format it is given; draws nothing.
     /// </summary>
-    public class Device
+    public class Device : IDisposable
     {
         private VertexBuffer streamSource;
         private int streamOffset;
         private int streamStride;
+
+        public Device(Direct3D direct3D, int adapter, DeviceType deviceType, IntPtr controlHandle, CreateFlags createFlags, params PresentParameters[] presentParameters)
+        {
+        }
 
         public IndexBuffer Indices { get; set; }
 
@@ -111,11 +155,39 @@ namespace SlimDX.Direct3D9
             stride = this.streamStride;
         }
 
+        public void Clear(ClearFlags clearFlags, Color4 color, float zdepth, int stencil)
+        {
+        }
+
+        public void BeginScene()
+        {
+        }
+
+        public void EndScene()
+        {
+        }
+
+        public void Present()
+        {
+        }
+
+        public void SetTransform(TransformState state, Matrix value)
+        {
+        }
+
+        public void SetRenderState(RenderState state, bool value)
+        {
+        }
+
         public void DrawIndexedPrimitives(PrimitiveType primitiveType, int baseVertexIndex, int minimumVertexIndex, int numberOfVertices, int startIndex, int primitiveCount)
         {
         }
 
         public void DrawIndexedUserPrimitives<S, T>(PrimitiveType primitiveType, int minimumVertexIndex, int vertexCount, int primitiveCount, S[] indexData, Format indexDataFormat, T[] vertexData, int vertexStride) where S : struct where T : struct
+        {
+        }
+
+        public void Dispose()
         {
         }
     }
