@@ -231,7 +231,7 @@ namespace Exploitation
         }
         public Flower SeedToFlower(string genome)
         {
-            return new Flower(id, XPos, YPos, ZPos, this.startNectar, this.nectarSugarProduction, this.maxNectar, Convert.ToInt32(genome.Substring(0)), Convert.ToInt32(genome.Substring(0)), Convert.ToInt32(genome.Substring(1)), Convert.ToInt32(genome.Substring(1)), Convert.ToInt32(genome.Substring(2)), Convert.ToInt32(genome.Substring(2)), Convert.ToInt32(genome.Substring(3)), Convert.ToInt32(genome.Substring(3)), genome, this.concentration, this.flowerType, this.vol1, this.vol1probability * 100, this.vol2, this.vol2probability * 100);
+            return new Flower(id, XPos, YPos, ZPos, this.startNectar, this.nectarSugarProduction, this.maxNectar, Convert.ToInt32(genome.Substring(0, 1)), Convert.ToInt32(genome.Substring(0, 1)), Convert.ToInt32(genome.Substring(1, 1)), Convert.ToInt32(genome.Substring(1, 1)), Convert.ToInt32(genome.Substring(2, 1)), Convert.ToInt32(genome.Substring(2, 1)), Convert.ToInt32(genome.Substring(3, 1)), Convert.ToInt32(genome.Substring(3, 1)), genome, this.concentration, this.flowerType, this.vol1, this.vol1probability * 100, this.vol2, this.vol2probability * 100);
         }
 
         /// <summary>

@@ -77,6 +77,8 @@ namespace Exploitation
                     key = tempKey;
                 }
             }
+            if (!this.memories.ContainsKey(key)) // no visit stored yet
+                return -1;
             // Uses the first entry of the chosen list; all entries under one position are expected
             // to hold the same resource.
             return this.memories[key].First().RessourceObj.ID;

@@ -61,9 +61,7 @@ namespace Exploitation
                 double angle = 2 * Math.PI * i / numberVertices;
                 vertexData[i].x = (float)(radius * Math.Sin(angle)) + xPos;
                 vertexData[i].y = (float)(radius * Math.Cos(angle)) + yPos;
-                // height/2 is integer division, so with an odd height the top sits half a unit
-                // lower than the bottom offset on the other side.
-                vertexData[i].z = height/2+zPos;
+                vertexData[i].z = height/2.0f+zPos;
                 vertexData[i].nx = 0.0f;
                 vertexData[i].ny = 0.0f;
                 vertexData[i].nz = 1.0f;
