@@ -106,8 +106,6 @@ namespace Exploitation
                     nectar = startNectar;
                     break;
             }
-
-            SimpleRNG rnd = new SimpleRNG();
         }
 
         public override RewardStruct DeliverReward(int mealMax, long time)
@@ -207,7 +205,7 @@ namespace Exploitation
                 String genome = "";
                 for (int i = 0; i < 4; i++)
                 {
-                    genome += (geno1[i]+(int)transferParticles[i]).ToString();
+                    genome += (geno1[i]+transferParticles[i]).ToString();
                 }
                 // The seed is kept here and also recorded centrally.
                 this.samen.Add(genome);
