@@ -9,8 +9,6 @@ namespace Exploitation
     /// </summary>
     class Primitives
     {
-        static Random rnd = new Random(System.DateTime.Now.Millisecond);
-
         public static IndexedVertexBuffer CreatePlain(float length, float width, float xPos, float yPos, float zPos, SlimDX.Color4 color,SlimDX.Direct3D9.Device device)
         {
             //vertices
@@ -65,8 +63,6 @@ namespace Exploitation
                 vertexData[i].nx = 0.0f;
                 vertexData[i].ny = 0.0f;
                 vertexData[i].nz = 1.0f;
-                // These draws give a result that is never used.
-                rnd.Next(1, 4);
                 vertexData[i].color = color.ToArgb();
             }
             for (int i = numberVertices; i < numberVertices * 2; i++)
@@ -80,7 +76,6 @@ namespace Exploitation
                 vertexData[i].nx = 0.0f;
                 vertexData[i].ny = 0.0f;
                 vertexData[i].nz = -1.0f;
-                rnd.Next(1, 4);
                 vertexData[i].color = color.ToArgb();
             }
             #endregion
@@ -138,7 +133,7 @@ namespace Exploitation
 
             
             // The vertex count given here is the index count, not the 2n vertices in the buffer.
-            return new IndexedVertexBuffer(vbuffer, ibuffer, ((numberVertices-2) * 3 * 2 + numberVertices * 3 * 2), (numberVertices - 2) * 2 + numberVertices*2, Vertex.Format); //vertexbuffer,indexbuffer, available vertices, available primitives(triangles), vertexformat(needed to render vb)
+            return new IndexedVertexBuffer(vbuffer, ibuffer, sizeind, (numberVertices - 2) * 2 + numberVertices*2, Vertex.Format); //vertexbuffer,indexbuffer, available vertices, available primitives(triangles), vertexformat(needed to render vb)
             #endregion
         }
 
@@ -158,7 +153,7 @@ namespace Exploitation
                 double angle = 2 * Math.PI * i / numberVertices;
                 vertexData[i].x = (float)Math.Sin(angle) * radius + xPos;
                 vertexData[i].y = (float)Math.Cos(angle) * radius + yPos;
-                vertexData[i].z = ((float)height) + zPos;
+                vertexData[i].z = height + zPos;
                 vertexData[i].color = color.ToArgb();
                 vertexData[i].nx = 0.0f;
                 vertexData[i].ny = 0.0f;
@@ -184,7 +179,7 @@ namespace Exploitation
                 float py = (float)(Math.Cos(angle));
                 vertexData[i + 2 * numberVertices].x = px * radius + xPos;
                 vertexData[i + 2 * numberVertices].y = py * radius + yPos;
-                vertexData[i + 2 * numberVertices].z = (float)(height) + zPos;
+                vertexData[i + 2 * numberVertices].z = height + zPos;
                 vertexData[i + 2 * numberVertices].color = color.ToArgb();
                 vertexData[i + 2 * numberVertices].nx = px;
                 vertexData[i + 2 * numberVertices].ny = py;
@@ -247,7 +242,7 @@ namespace Exploitation
             }
             #endregion
             #endregion
-            SlimDX.Direct3D9.IndexBuffer ibuffer = new SlimDX.Direct3D9.IndexBuffer(device, System.Runtime.InteropServices.Marshal.SizeOf(typeof(int)) * ((numberVertices - 2) * 3 * 2 + numberVertices * 3 * 2), SlimDX.Direct3D9.Usage.WriteOnly, SlimDX.Direct3D9.Pool.Default, false);
+            SlimDX.Direct3D9.IndexBuffer ibuffer = new SlimDX.Direct3D9.IndexBuffer(device, System.Runtime.InteropServices.Marshal.SizeOf(typeof(int)) * sizeind, SlimDX.Direct3D9.Usage.WriteOnly, SlimDX.Direct3D9.Pool.Default, false);
             SlimDX.DataStream data = ibuffer.Lock(0, 0, SlimDX.Direct3D9.LockFlags.None);
             data.WriteRange(indexData);
             ibuffer.Unlock();
@@ -255,7 +250,7 @@ namespace Exploitation
             #region output
 
 
-            return new IndexedVertexBuffer(vbuffer, ibuffer, ((numberVertices - 2) * 3 * 2 + numberVertices * 3 * 2), (numberVertices - 2) * 2 + numberVertices * 2, VertexColoredNormal.Format);
+            return new IndexedVertexBuffer(vbuffer, ibuffer, sizeind, (numberVertices - 2) * 2 + numberVertices * 2, VertexColoredNormal.Format);
             #endregion 
 
         }
